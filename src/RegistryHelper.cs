@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+/// <summary>
+/// Reads and writes string values under the current user's Software subkey. Every failure is
+/// written to the console and swallowed.
+/// </summary>
+public sealed class RegistryHelper
+{
+    public RegistryHelper()
+    {
+
+    }
+
+    /// <summary>
+    /// CreateSubKey opens or creates the subkey, so this call also works before anything has been
+    /// saved.
+    /// </summary>
+    public static void SaveSetting(string keyname, string keyvalue)
+    {
+        try
+        {
+            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
+            Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+              "Software",
+true);
+
+            Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.CreateSubKey("RENTAVAN");
+
+
+            registryKeysoft.SetValue(keyname, keyvalue);
+
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex.Message);
+        }
+
+    }
+
+
+    /// <summary>
+    /// Opens the subkey without creating it. If the subkey is absent, nothing is stored and only a
+    /// console message results.
+    /// </summary>
+    public static void SaveValue(string keyname, string keyvalue)
+    {
+        try
+        {
+            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
+            Microsoft.Win32.RegistryKey registryKeysoft = localMachine.OpenSubKey(
+              "Software\\RENTAVAN",
+true);
+
+
+            registryKeysoft.SetValue(keyname, keyvalue);
+
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex.Message);
+
+        }
+
+    }
+
+    /// <summary>
+    /// Returns false both when the name is absent and when the key cannot be opened. Names must
+    /// match exactly, including case.
+    /// </summary>
+    public static bool HasSetting(string keyname)
+    {
+        try
+        {
+            bool status = false;
+            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
+            Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+              "Software",
+true);
+
+            Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.OpenSubKey("RENTAVAN", true);
+            string[] values = registryKeysoft.GetValueNames();
+
+            foreach (string value in values)
+            {
+                if (value == keyname)
+                {
+                    status = true;
+                    return status;
+                }
+            }
+            return status;
+
+        }
+        catch (Exception ex)
+        {
+
+            Console.WriteLine(ex.Message);
+            return false;
+        }
+
+    }
+
+    /// <summary>
+    /// An empty string means not found or not readable. A stored non-string value also ends in the
+    /// catch and yields empty.
+    /// </summary>
+    public static string LoadSetting(string keyname)
+    {
+        string ret = string.Empty;
+        try
+        {
+            if (HasSetting(keyname))
+            {
+
+                Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
+                Microsoft.Win32.RegistryKey registryKeysoft = registryKey.OpenSubKey(
+       "Software\\RENTAVAN",
+       true);
+
+                string get_value = (string)registryKeysoft.GetValue(keyname);
+                ret = get_value;
+            }
+            return ret;
+
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex.Message);
+            return ret;
+        }
+
+    }
+
+
+}
