@@ -553,11 +553,8 @@ public sealed class MainForm : Form
                     result = Common.str_zh_CHT;
                     break;
                 }
-            // "DE" is in this English group, so the German branch below matches only the literal
-            // "DE1".
             case "US":
             case "AU":
-            case "DE":
             case "CA":
             case "GB":
             case "NZ":
@@ -596,7 +593,7 @@ public sealed class MainForm : Form
                     result = Common.str_it;
                     break;
                 }
-            case "DE1": // 德语
+            case "DE": // 德语
                 {
                     result = Common.str_de;
                     break;

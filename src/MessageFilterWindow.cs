@@ -29,4 +29,9 @@ sealed partial class MessageFilterWindow : NativeWindow
 
         base.WndProc(ref m);
     }
+
+    private int InvokeCallback(ref Message m)
+    {
+        return this.callback(ref m);
+    }
 }

@@ -1,0 +1,7 @@
+partial class CustomTrackBar
+{
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+    }
+}
