@@ -1,0 +1,41 @@
+using System.Windows.Forms;
+using Xunit;
+
+public class ServiceTests
+{
+    [Fact]
+    public void TranslateButtonSendsTheTextAndBothCodes()
+    {
+        Ui.ClearSettings();
+        RegistryHelper.SaveSetting("target_lang", "ja");
+        using (Run server = Run.Server())
+        using (MainForm form = Ui.Start())
+        {
+            Ui.Get<RichTextBox>(form, "translateText").Text = "good morning";
+            Button translate = Ui.Get<Button>(form, "translateButton");
+            translate.PerformClick();
+            Ui.Get<ComboBox>(form, "fromLanguage").SelectedItem = "en";
+            translate.PerformClick();
+
+            Assert.Equal(new[] {
+                "Translate appId=\"YOUR_TRANSLATOR_APP_ID\" text=\"good morning\" from=\"\" to=\"ja\" contentType=\"text/plain\" category=\"General\"",
+                "Translate appId=\"YOUR_TRANSLATOR_APP_ID\" text=\"good morning\" from=\"en\" to=\"ja\" contentType=\"text/plain\" category=\"General\"" },
+                server.Printed("Translate"));
+        }
+    }
+
+    [Theory]
+    [InlineData("ja_JP.UTF-8", "ja")]
+    [InlineData("de_DE.UTF-8", "de")]
+    [InlineData("sv_SE.UTF-8", "zh-CHS")]
+    public void FirstStartTakesTheTargetFromTheCountryAndSavesIt(string lang, string target)
+    {
+        Ui.ClearSettings();
+        using (Run server = Run.Server(lang))
+        using (MainForm form = Ui.Start())
+        {
+            Assert.Equal(target, Ui.Get<ComboBox>(form, "toLanguage").Text);
+            Assert.Equal(target, RegistryHelper.LoadSetting("target_lang"));
+        }
+    }
+}
