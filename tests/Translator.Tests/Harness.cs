@@ -63,7 +63,8 @@ static class Ui
 }
 
 /// <summary>
-/// A program run under Mono, whose printed lines are collected.
+/// A program run beside the tests (the stand-in server, xterm, xclip), whose printed lines are
+/// collected.
 /// </summary>
 sealed class Run : IDisposable
 {
