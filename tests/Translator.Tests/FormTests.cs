@@ -16,7 +16,7 @@ public class FormTests
         {
             ComboBox from = Ui.Get<ComboBox>(form, "fromLanguage");
             ComboBox to = Ui.Get<ComboBox>(form, "toLanguage");
-            Assert.Equal(new[] { "自动检测" }, new[] { from.Items[0].ToString() });
+            Assert.Equal("自动检测", from.Items[0].ToString());
             Assert.Equal(Codes, from.Items.Cast<object>().Skip(1).Select(i => i.ToString()));
             Assert.Equal(Codes, to.Items.Cast<object>().Select(i => i.ToString()));
             Assert.Equal(0, from.SelectedIndex);
