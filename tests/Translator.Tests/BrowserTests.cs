@@ -42,13 +42,11 @@ public class BrowserTests
     [Fact]
     public void TickTranslatesANewSelectionOnce()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "fr");
         Run[] browser = OpenBrowserWithSelection("good evening");
         try
         {
             using (Run server = Run.Server())
-            using (MainForm form = Ui.Start())
+            using (MainForm form = Ui.Start("fr"))
             {
                 Ui.Call(form, "timeWork_Tick");
                 Assert.Equal("good evening", Ui.Get<RichTextBox>(form, "translateText").Text);

@@ -10,9 +10,7 @@ public class FormTests
     [Fact]
     public void StartFillsBothListsAndSelectsTheAutomaticSource()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "fr");
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("fr"))
         {
             ComboBox from = Ui.Get<ComboBox>(form, "fromLanguage");
             ComboBox to = Ui.Get<ComboBox>(form, "toLanguage");
@@ -29,9 +27,7 @@ public class TargetLanguageTests
     [Fact]
     public void SavedTargetIsRestoredAndANewChoiceIsSaved()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "ko");
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("ko"))
         {
             ComboBox to = Ui.Get<ComboBox>(form, "toLanguage");
             Assert.Equal("ko", to.Text);
@@ -43,9 +39,7 @@ public class TargetLanguageTests
     [Fact]
     public void SavedNameMissingFromTheListLeavesNoTargetSelected()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "klingon");
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("klingon"))
         {
             Assert.Equal(-1, Ui.Get<ComboBox>(form, "toLanguage").SelectedIndex);
         }
@@ -80,9 +74,7 @@ public class PasteAndTrayTests
     [Fact]
     public void PasteTakesClipboardTextOnly()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "en");
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("en"))
         {
             RichTextBox text = Ui.Get<RichTextBox>(form, "translateText");
             Clipboard.SetText("pasted words");
@@ -98,9 +90,7 @@ public class PasteAndTrayTests
     [Fact]
     public void UserCloseHidesToTheTrayAndShowBringsTheWindowBack()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "en");
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("en"))
         {
             form.Close();
             Application.DoEvents();

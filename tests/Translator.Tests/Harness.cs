@@ -53,8 +53,17 @@ static class Ui
         Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\RENTAVAN", false);
     }
 
-    public static MainForm Start()
+    /// <summary>
+    /// Shows a new MainForm, with the registry holding the saved target language, or nothing, as
+    /// on a first start, when it is null.
+    /// </summary>
+    public static MainForm Start(string savedTarget)
     {
+        ClearSettings();
+        if (savedTarget != null)
+        {
+            RegistryHelper.SaveSetting("target_lang", savedTarget);
+        }
         MainForm form = new MainForm();
         form.Show();
         Application.DoEvents();

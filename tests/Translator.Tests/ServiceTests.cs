@@ -6,10 +6,8 @@ public class ServiceTests
     [Fact]
     public void TranslateButtonSendsTheTextAndBothCodes()
     {
-        Ui.ClearSettings();
-        RegistryHelper.SaveSetting("target_lang", "ja");
         using (Run server = Run.Server())
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start("ja"))
         {
             Ui.Get<RichTextBox>(form, "translateText").Text = "good morning";
             Button translate = Ui.Get<Button>(form, "translateButton");
@@ -30,9 +28,8 @@ public class ServiceTests
     [InlineData("sv_SE.UTF-8", "zh-CHS")]
     public void FirstStartTakesTheTargetFromTheCountryAndSavesIt(string lang, string target)
     {
-        Ui.ClearSettings();
         using (Run server = Run.Server(lang))
-        using (MainForm form = Ui.Start())
+        using (MainForm form = Ui.Start(null))
         {
             Assert.Equal(target, Ui.Get<ComboBox>(form, "toLanguage").Text);
             Assert.Equal(target, RegistryHelper.LoadSetting("target_lang"));
