@@ -652,12 +652,20 @@ public sealed class MainForm : Form
 
     /// <summary>
     /// A synchronous web service call on the UI thread. The form does not respond until it returns.
+    /// An unreachable service or no answer gives an empty code.
     /// </summary>
     string GetCountryCode()
     {
         string ret = string.Empty;
-        Translator.com.beldanex.www.WebService1 sc = new Translator.com.beldanex.www.WebService1();
-        ret = sc.GetCountryCode();
+        try
+        {
+            Translator.com.beldanex.www.WebService1 sc = new Translator.com.beldanex.www.WebService1();
+            ret = sc.GetCountryCode() ?? string.Empty;
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex.Message);
+        }
         return ret;
     }
 

@@ -22,15 +22,13 @@ public sealed class RegistryHelper
         try
         {
             Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-            Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+            using (Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
               "Software",
-true);
-
-            Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.CreateSubKey("RENTAVAN");
-
-
-            registryKeysoft.SetValue(keyname, keyvalue);
-
+true))
+            using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.CreateSubKey("RENTAVAN"))
+            {
+                registryKeysoft.SetValue(keyname, keyvalue);
+            }
         }
         catch (Exception ex)
         {
@@ -49,13 +47,12 @@ true);
         try
         {
             Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
-            Microsoft.Win32.RegistryKey registryKeysoft = localMachine.OpenSubKey(
+            using (Microsoft.Win32.RegistryKey registryKeysoft = localMachine.OpenSubKey(
               "Software\\RENTAVAN",
-true);
-
-
-            registryKeysoft.SetValue(keyname, keyvalue);
-
+true))
+            {
+                registryKeysoft.SetValue(keyname, keyvalue);
+            }
         }
         catch (Exception ex)
         {
@@ -75,12 +72,14 @@ true);
         {
             bool status = false;
             Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-            Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+            string[] values;
+            using (Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
               "Software",
-true);
-
-            Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.OpenSubKey("RENTAVAN", true);
-            string[] values = registryKeysoft.GetValueNames();
+true))
+            using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.OpenSubKey("RENTAVAN", true))
+            {
+                values = registryKeysoft.GetValueNames();
+            }
 
             foreach (string value in values)
             {
@@ -115,12 +114,13 @@ true);
             {
 
                 Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-                Microsoft.Win32.RegistryKey registryKeysoft = registryKey.OpenSubKey(
+                using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey.OpenSubKey(
        "Software\\RENTAVAN",
-       true);
-
-                string get_value = (string)registryKeysoft.GetValue(keyname);
-                ret = get_value;
+       true))
+                {
+                    string get_value = (string)registryKeysoft.GetValue(keyname);
+                    ret = get_value;
+                }
             }
             return ret;
 

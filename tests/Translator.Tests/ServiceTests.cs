@@ -26,9 +26,11 @@ public class ServiceTests
     [InlineData("ja_JP.UTF-8", "ja")]
     [InlineData("de_DE.UTF-8", "de")]
     [InlineData("sv_SE.UTF-8", "zh-CHS")]
+    [InlineData(null, "zh-CHS")]
     public void FirstStartTakesTheTargetFromTheCountryAndSavesIt(string lang, string target)
     {
-        using (Run server = Run.Server(lang))
+        // No LANG: the service is not running.
+        using (Run server = lang == null ? null : Run.Server(lang))
         using (MainForm form = Ui.Start(null))
         {
             Assert.Equal(target, Ui.Get<ComboBox>(form, "toLanguage").Text);
