@@ -21,13 +21,13 @@ public sealed class RegistryHelper
     {
         try
         {
-            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-            using (Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+            Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+            using (Microsoft.Win32.RegistryKey softwareKey = currentUser.OpenSubKey(
               "Software",
 true))
-            using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.CreateSubKey("RENTAVAN"))
+            using (Microsoft.Win32.RegistryKey appKey = softwareKey.CreateSubKey("RENTAVAN"))
             {
-                registryKeysoft.SetValue(keyname, keyvalue);
+                appKey.SetValue(keyname, keyvalue);
             }
         }
         catch (Exception ex)
@@ -46,12 +46,12 @@ true))
     {
         try
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
-            using (Microsoft.Win32.RegistryKey registryKeysoft = localMachine.OpenSubKey(
+            Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+            using (Microsoft.Win32.RegistryKey appKey = currentUser.OpenSubKey(
               "Software\\RENTAVAN",
 true))
             {
-                registryKeysoft.SetValue(keyname, keyvalue);
+                appKey.SetValue(keyname, keyvalue);
             }
         }
         catch (Exception ex)
@@ -70,26 +70,24 @@ true))
     {
         try
         {
-            bool status = false;
-            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
+            Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
             string[] values;
-            using (Microsoft.Win32.RegistryKey registryKey1 = registryKey.OpenSubKey(
+            using (Microsoft.Win32.RegistryKey softwareKey = currentUser.OpenSubKey(
               "Software",
 true))
-            using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey1.OpenSubKey("RENTAVAN", true))
+            using (Microsoft.Win32.RegistryKey appKey = softwareKey.OpenSubKey("RENTAVAN", true))
             {
-                values = registryKeysoft.GetValueNames();
+                values = appKey.GetValueNames();
             }
 
             foreach (string value in values)
             {
                 if (value == keyname)
                 {
-                    status = true;
-                    return status;
+                    return true;
                 }
             }
-            return status;
+            return false;
 
         }
         catch (Exception ex)
@@ -113,13 +111,12 @@ true))
             if (HasSetting(keyname))
             {
 
-                Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser;
-                using (Microsoft.Win32.RegistryKey registryKeysoft = registryKey.OpenSubKey(
+                Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
+                using (Microsoft.Win32.RegistryKey appKey = currentUser.OpenSubKey(
        "Software\\RENTAVAN",
        true))
                 {
-                    string get_value = (string)registryKeysoft.GetValue(keyname);
-                    ret = get_value;
+                    ret = (string)appKey.GetValue(keyname);
                 }
             }
             return ret;
