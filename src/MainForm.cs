@@ -49,7 +49,7 @@ public sealed class MainForm : Form
     /// <summary>
     /// The last selection handled. A tick acts only when the browser selection differs from it.
     /// </summary>
-    private string m_bookmarkstr = string.Empty;
+    private string lastSelectedText = string.Empty;
     private string appId = "YOUR_TRANSLATOR_APP_ID";
     private string targetLanguage = string.Empty;
 
@@ -430,11 +430,11 @@ public sealed class MainForm : Form
     /// <param name="e"></param>
     private void timeWork_Tick(object sender, EventArgs e)
     {
-        string str = GetSelectedBrowserText();
+        string selection = GetSelectedBrowserText();
 
 
 
-        if (str != null && str != m_bookmarkstr)
+        if (selection != null && selection != lastSelectedText)
         {
             // The timer is off while waiting so that no tick starts a second wait.
             timeWork.Enabled = false;
@@ -442,23 +442,23 @@ public sealed class MainForm : Form
             // still being dragged is not sent. Example: A, then B after 500 ms, then B again after
             // 1 s, so B is translated.
             Thread.Sleep(500);
-            string str2 = GetSelectedBrowserText();
+            string nextSelection = GetSelectedBrowserText();
 
-            while (str != str2)
+            while (selection != nextSelection)
             {
-                str = str2;
+                selection = nextSelection;
                 Thread.Sleep(1000);
-                str2 = GetSelectedBrowserText();
+                nextSelection = GetSelectedBrowserText();
             }
 
             // Recorded before translating, so ticks that run while an error box is open do not
             // resend the same selection.
-            m_bookmarkstr = str;
+            lastSelectedText = selection;
 
             timeWork.Enabled = true;
 
             // TranslateWeb reads this text box, so it must be filled first.
-            translateText.Text = str;
+            translateText.Text = selection;
             TranslateWeb();
         }
 
@@ -532,12 +532,12 @@ public sealed class MainForm : Form
     /// </summary>
     void FetchSystemLocalLanguage()
     {
-        string _locationCode = GetCountryCode();  // 通过web服务获取所在国家代码
+        string countryCode = GetCountryCode();  // 通过web服务获取所在国家代码
         string result = string.Empty;
 
         // Upper-casing makes the match case-insensitive. For example, "br" selects Portuguese.
-        _locationCode = _locationCode.ToUpper();
-        switch (_locationCode)
+        countryCode = countryCode.ToUpper();
+        switch (countryCode)
         {
             case "CN":  // 中文（简体）
                 {
@@ -659,8 +659,8 @@ public sealed class MainForm : Form
         string ret = string.Empty;
         try
         {
-            Translator.com.beldanex.www.WebService1 sc = new Translator.com.beldanex.www.WebService1();
-            ret = sc.GetCountryCode() ?? string.Empty;
+            Translator.com.beldanex.www.WebService1 service = new Translator.com.beldanex.www.WebService1();
+            ret = service.GetCountryCode() ?? string.Empty;
         }
         catch (Exception ex)
         {
@@ -675,18 +675,18 @@ public sealed class MainForm : Form
     /// <returns></returns>
     string GetSelSourceLanguageCode()
     {
-        string sorcelanguage = string.Empty;
+        string sourceLanguage = string.Empty;
         // An empty code stands for the automatic entry. Any other selection sends the item text as
         // the code.
         if (fromLanguage.SelectedIndex != 0)
         {
-            sorcelanguage = fromLanguage.Text.ToString();
+            sourceLanguage = fromLanguage.Text.ToString();
         }
         else
         {
-            sorcelanguage = string.Empty;
+            sourceLanguage = string.Empty;
         }
-        return sorcelanguage;
+        return sourceLanguage;
     }
 
     /// <summary>
@@ -729,10 +729,10 @@ public sealed class MainForm : Form
         {
             Translator.com.microsofttranslator.api.SoapService service = new Translator.com.microsofttranslator.api.SoapService();
 
-            string sorcelanguage = GetSelSourceLanguageCode();
+            string sourceLanguage = GetSelSourceLanguageCode();
             // Same request as TranslateData, but reached from the timer. An error opens a modal
             // box for each new selection.
-            resultTxt = service.Translate(appId, translateText.Text, sorcelanguage, toLanguage.Text.ToString(), "text/plain", "General");
+            resultTxt = service.Translate(appId, translateText.Text, sourceLanguage, toLanguage.Text.ToString(), "text/plain", "General");
 
             if (resultTxt != string.Empty)
             {
