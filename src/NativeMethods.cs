@@ -22,7 +22,7 @@ sealed class NativeMethods
     public static extern int GetClassName(IntPtr hWnd, char[] lpClassName, int nMaxCount);
 
     [DllImport("User32.dll", CharSet = CharSet.Auto)]
-    public static extern IntPtr GetWindow(IntPtr hWnd, int nCmdShow);
+    public static extern IntPtr GetWindow(IntPtr hWnd, int uCmd);
 
     [DllImport("User32.dll", CharSet = CharSet.Auto)]
     public static extern bool IsWindowVisible(IntPtr hWnd);
